@@ -113,4 +113,17 @@ namespace nfse_saojosedospinhais_canc_env.xsd {
         
         public string Correcao;
     }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcPedidoCancelamento {
+        
+        public tcInfPedidoCancelamento InfPedidoCancelamento;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.w3.org/2000/09/xmldsig#")]
+    public class SignatureType {
+        
+        [System.Xml.Serialization.XmlAnyElementAttribute()]
+        public System.Xml.XmlElement[] Any;
+    }
 }

@@ -4,14 +4,14 @@ namespace nfse_saojosedospinhais_canc_res.xsd {
     
     /// <summary>
     /// Holds exactly one of two children. Item is either a tcCancelamentoNfse or a
-    /// tcMensagemRetorno array, so callers must type-check it before use.
+    /// ListaMensagemRetorno, so callers must type-check it before use.
     /// </summary>
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/servico_cancelar_nfse_resposta_v03.xsd")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://nfe.sjp.pr.gov.br/servico_cancelar_nfse_resposta_v03.xsd", IsNullable=false)]
     public class CancelarNfseResposta {
         
         [System.Xml.Serialization.XmlElementAttribute("Cancelamento", typeof(tcCancelamentoNfse))]
-        [System.Xml.Serialization.XmlElementAttribute("ListaMensagemRetorno", typeof(tcMensagemRetorno[]), Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+        [System.Xml.Serialization.XmlElementAttribute("ListaMensagemRetorno", typeof(ListaMensagemRetorno), Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
         public object Item;
     }
    
@@ -109,5 +109,25 @@ namespace nfse_saojosedospinhais_canc_res.xsd {
         
         [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
         public byte[] PgenCounter;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcCancelamentoNfse {
+        
+        public tcConfirmacaoCancelamento Confirmacao;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcPedidoCancelamento {
+        
+        public tcInfPedidoCancelamento InfPedidoCancelamento;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd", IsNullable=false)]
+    public class ListaMensagemRetorno {
+        
+        [System.Xml.Serialization.XmlElementAttribute("MensagemRetorno")]
+        public tcMensagemRetorno[] MensagemRetorno;
     }
 }

@@ -79,4 +79,33 @@ namespace nfse_saojosedospinhais_cnfse_env.xsd {
         
         public string Correcao;
     }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/servico_consultar_nfse_envio_v03.xsd")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://nfe.sjp.pr.gov.br/servico_consultar_nfse_envio_v03.xsd", IsNullable=false)]
+    public class ConsultarNfseEnvio {
+        
+        public tcIdentificacaoPrestador Prestador;
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="nonNegativeInteger")]
+        public string NumeroNfse;
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Id;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcIdentificacaoPrestador {
+        
+        public string Cnpj;
+        
+        public string InscricaoMunicipal;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd", IncludeInSchema=false)]
+    public enum ItemChoiceType {
+        
+        Cnpj,
+        
+        Cpf,
+    }
 }

@@ -6,10 +6,10 @@ namespace nfse_saojosedospinhais_cnfse_res.xsd {
     public class ConsultarNfseResposta {
         
         /// <summary>
-        /// Choice element: after deserialization Item holds either a tcMensagemRetorno[] (error
+        /// Choice element: after deserialization Item holds either a ListaMensagemRetorno (error
         /// reply) or a tcCompNfse[] (invoice list), so callers must type-test it before casting.
         /// </summary>
-        [System.Xml.Serialization.XmlElementAttribute("ListaMensagemRetorno", typeof(tcMensagemRetorno[]), Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+        [System.Xml.Serialization.XmlElementAttribute("ListaMensagemRetorno", typeof(ListaMensagemRetorno), Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
         [System.Xml.Serialization.XmlElementAttribute("ListaNfse", typeof(tcCompNfse[]))]
         public object Item;
     }
@@ -251,5 +251,140 @@ namespace nfse_saojosedospinhais_cnfse_res.xsd {
         public tcEndereco Endereco;
         
         public tcContato Contato;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd", IsNullable=false)]
+    public class ListaMensagemRetorno {
+        
+        [System.Xml.Serialization.XmlElementAttribute("MensagemRetorno")]
+        public tcMensagemRetorno[] MensagemRetorno;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcCompNfse {
+        
+        public tcNfse Nfse;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcNfse {
+        
+        public tcInfNfse InfNfse;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcInfNfse {
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="nonNegativeInteger")]
+        public string Numero;
+        
+        public string CodigoVerificacao;
+        
+        public System.DateTime DataEmissao;
+        
+        public tcIdentificacaoRps IdentificacaoRps;
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="date")]
+        public System.DateTime DataEmissaoRps;
+        
+        public sbyte NaturezaOperacao;
+        
+        public sbyte OptanteSimplesNacional;
+        
+        public sbyte IncentivadorCultural;
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="date")]
+        public System.DateTime Competencia;
+        
+        public tcDadosServico Servico;
+        
+        public tcDadosPrestador PrestadorServico;
+        
+        public tcDadosTomador TomadorServico;
+        
+        public tcIdentificacaoIntermediarioServico IntermediarioServico;
+        
+        public tcIdentificacaoOrgaoGerador OrgaoGerador;
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Id;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcIdentificacaoRps {
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="nonNegativeInteger")]
+        public string Numero;
+        
+        public string Serie;
+        
+        public sbyte Tipo;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcValores {
+        
+        public decimal ValorServicos;
+        
+        public decimal ValorPis;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ValorPisSpecified;
+        
+        public decimal ValorCofins;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ValorCofinsSpecified;
+        
+        public decimal ValorInss;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ValorInssSpecified;
+        
+        public decimal ValorIr;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ValorIrSpecified;
+        
+        public decimal ValorCsll;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ValorCsllSpecified;
+        
+        public sbyte IssRetido;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcDadosServico {
+        
+        public tcValores Valores;
+        
+        public string ItemListaServico;
+        
+        public int CodigoCnae;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CodigoCnaeSpecified;
+        
+        public string CodigoTributacaoMunicipio;
+        
+        public string Discriminacao;
+        
+        public int CodigoMunicipio;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcPedidoCancelamento {
+        
+        public tcInfPedidoCancelamento InfPedidoCancelamento;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd", IncludeInSchema=false)]
+    public enum ItemChoiceType {
+        
+        Cnpj,
+        
+        Cpf,
     }
 }

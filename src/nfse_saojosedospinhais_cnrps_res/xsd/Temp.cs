@@ -456,4 +456,73 @@ namespace nfse_saojosedospinhais_cnrps_res.xsd
         [System.Xml.Serialization.XmlElementAttribute("MensagemRetorno")]
         public tcMensagemRetorno[] MensagemRetorno;
     }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/servico_consultar_nfse_rps_resposta_v03.xsd")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://nfe.sjp.pr.gov.br/servico_consultar_nfse_rps_resposta_v03.xsd", IsNullable=false)]
+    public class ConsultarNfseRpsResposta
+    {
+        
+        [System.Xml.Serialization.XmlElementAttribute("CompNfse", typeof(tcCompNfse))]
+        [System.Xml.Serialization.XmlElementAttribute("ListaMensagemRetorno", typeof(ListaMensagemRetorno), Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+        public object Item;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcNfse
+    {
+        
+        public tcInfNfse InfNfse;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcCancelamentoNfse
+    {
+        
+        public tcConfirmacaoCancelamento Confirmacao;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcSubstituicaoNfse
+    {
+        
+        public tcInfSubstituicaoNfse SubstituicaoNfse;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcInfSubstituicaoNfse
+    {
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="nonNegativeInteger")]
+        public string NfseSubstituidora;
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Id;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcPedidoCancelamento
+    {
+        
+        public tcInfPedidoCancelamento InfPedidoCancelamento;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd")]
+    public class tcMensagemRetorno
+    {
+        
+        public string Codigo;
+        
+        public string Mensagem;
+        
+        public string Correcao;
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://nfe.sjp.pr.gov.br/tipos_v03.xsd", IncludeInSchema=false)]
+    public enum ItemChoiceType
+    {
+        
+        Cnpj,
+        
+        Cpf,
+    }
 }

@@ -69,4 +69,12 @@ namespace nfse_saojosedospinhais_csit_env.xsd
         [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
         public byte[] PgenCounter;
     }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.w3.org/2000/09/xmldsig#")]
+    public class SignatureType
+    {
+        
+        [System.Xml.Serialization.XmlAnyElementAttribute()]
+        public System.Xml.XmlElement[] Any;
+    }
 }
