@@ -372,7 +372,7 @@ namespace plugins
             streamLocal.Read(buffer, 0, (int)streamLocal.Length);
             resposta = Encoding.UTF8.GetString(buffer);
 
-            Log.WriteLine("RESPOSTA convertida\r\n" + respWS);
+            Log.WriteLine("RESPOSTA convertida\r\n" + resposta);
         }
 
         public void BeltaroConsultarNfse(nfsetipos.BeltaroConsultarNfseEnvio envio, string url, X509Certificate2 certificado, ref string resposta)
@@ -932,8 +932,8 @@ namespace plugins
                 infCancelamento.Pedido.InfPedidoCancelamento.IdentificacaoNfse.InscricaoMunicipal = origInfCancelamento.Pedido.InfPedidoCancelamento.IdentificacaoNfse.InscricaoMunicipal;
                 infCancelamento.Pedido.InfPedidoCancelamento.IdentificacaoNfse.CodigoMunicipio = origInfCancelamento.Pedido.InfPedidoCancelamento.IdentificacaoNfse.CodigoMunicipio;
                 infCancelamento.Pedido.InfPedidoCancelamento.IdentificacaoNfse.Numero = origInfCancelamento.Pedido.InfPedidoCancelamento.IdentificacaoNfse.Numero;
-                string dtHr = origInfCancelamento.InfConfirmacaoCancelamento.DataHora.ToString();
                 CultureInfo enUs = CultureInfo.InvariantCulture;
+                string dtHr = origInfCancelamento.InfConfirmacaoCancelamento.DataHora.ToString("dd/M/yyyy HH:mm:ss", enUs);
                 // A date that still holds the "aaaa" placeholder is replaced by today's date at
                 // midnight.
                 if (dtHr.Contains("aaaa"))
@@ -949,9 +949,9 @@ namespace plugins
                 }
                 else
                 {
-                    // Expects day, month without padding, year and a 12-hour time, e.g. "05/3/2023
-                    // 02:15:00"; any other layout throws.
-                    infCancelamento.DataHora = DateTime.ParseExact(dtHr, "dd/M/yyyy hh:mm:ss", enUs);
+                    // Day, month without padding, year and a 24-hour time, e.g. "05/3/2023
+                    // 14:15:00", written and read with the invariant culture.
+                    infCancelamento.DataHora = DateTime.ParseExact(dtHr, "dd/M/yyyy HH:mm:ss", enUs);
                 }
                 retCancelamento.NfseCancelamento[0].Confirmacao = infCancelamento;
                 dest.Item = retCancelamento;
@@ -1104,11 +1104,11 @@ namespace plugins
                 nfseDest.ValoresNfse.ValorIssSpecified = false; //campo específico de Xml PR - São José dos Pinhais
                 nfseDest.ValoresNfse.ValorLiquidoNfse =
                     nfseOrig.Servico.Valores.ValorServicos
-                    - (nfseOrig.Servico.Valores.ValorPisSpecified ? 0 : nfseOrig.Servico.Valores.ValorPis)
-                    - (nfseOrig.Servico.Valores.ValorCofinsSpecified ? 0 : nfseOrig.Servico.Valores.ValorCofins)
-                    - (nfseOrig.Servico.Valores.ValorInssSpecified ? 0 : nfseOrig.Servico.Valores.ValorInss)
-                    - (nfseOrig.Servico.Valores.ValorIrSpecified ? 0 : nfseOrig.Servico.Valores.ValorIr)
-                    - (nfseOrig.Servico.Valores.ValorCsllSpecified ? 0 : nfseOrig.Servico.Valores.ValorCsll); //campo específico de Xml PR - São José dos Pinhais
+                    - (nfseOrig.Servico.Valores.ValorPisSpecified ? nfseOrig.Servico.Valores.ValorPis : 0)
+                    - (nfseOrig.Servico.Valores.ValorCofinsSpecified ? nfseOrig.Servico.Valores.ValorCofins : 0)
+                    - (nfseOrig.Servico.Valores.ValorInssSpecified ? nfseOrig.Servico.Valores.ValorInss : 0)
+                    - (nfseOrig.Servico.Valores.ValorIrSpecified ? nfseOrig.Servico.Valores.ValorIr : 0)
+                    - (nfseOrig.Servico.Valores.ValorCsllSpecified ? nfseOrig.Servico.Valores.ValorCsll : 0); //campo específico de Xml PR - São José dos Pinhais
 
             }
             nfseDest.ValorCreditoSpecified = false; //campo específico de Xml PR - São José dos Pinhais
@@ -1281,11 +1281,11 @@ namespace plugins
                 nfseDest.ValoresNfse.ValorIssSpecified = false; //campo específico de Xml PR - São José dos Pinhais
                 nfseDest.ValoresNfse.ValorLiquidoNfse = 
                     nfseOrig.Servico.Valores.ValorServicos
-                    - (nfseOrig.Servico.Valores.ValorPisSpecified ? 0 : nfseOrig.Servico.Valores.ValorPis)
-                    - (nfseOrig.Servico.Valores.ValorCofinsSpecified ? 0 : nfseOrig.Servico.Valores.ValorCofins)
-                    - (nfseOrig.Servico.Valores.ValorInssSpecified ? 0 : nfseOrig.Servico.Valores.ValorInss)
-                    - (nfseOrig.Servico.Valores.ValorIrSpecified ? 0 : nfseOrig.Servico.Valores.ValorIr)
-                    - (nfseOrig.Servico.Valores.ValorCsllSpecified ? 0 : nfseOrig.Servico.Valores.ValorCsll); //campo específico de Xml PR - São José dos Pinhais
+                    - (nfseOrig.Servico.Valores.ValorPisSpecified ? nfseOrig.Servico.Valores.ValorPis : 0)
+                    - (nfseOrig.Servico.Valores.ValorCofinsSpecified ? nfseOrig.Servico.Valores.ValorCofins : 0)
+                    - (nfseOrig.Servico.Valores.ValorInssSpecified ? nfseOrig.Servico.Valores.ValorInss : 0)
+                    - (nfseOrig.Servico.Valores.ValorIrSpecified ? nfseOrig.Servico.Valores.ValorIr : 0)
+                    - (nfseOrig.Servico.Valores.ValorCsllSpecified ? nfseOrig.Servico.Valores.ValorCsll : 0); //campo específico de Xml PR - São José dos Pinhais
 
             }
             nfseDest.ValorCreditoSpecified = false; //campo específico de Xml PR - São José dos Pinhais
@@ -1449,11 +1449,11 @@ namespace plugins
                 nfseDest.ValoresNfse.ValorIssSpecified = false; //campo específico de Xml PR - São José dos Pinhais
                 nfseDest.ValoresNfse.ValorLiquidoNfse =
                     nfseOrig.Servico.Valores.ValorServicos
-                    - (nfseOrig.Servico.Valores.ValorPisSpecified ? 0 : nfseOrig.Servico.Valores.ValorPis)
-                    - (nfseOrig.Servico.Valores.ValorCofinsSpecified ? 0 : nfseOrig.Servico.Valores.ValorCofins)
-                    - (nfseOrig.Servico.Valores.ValorInssSpecified ? 0 : nfseOrig.Servico.Valores.ValorInss)
-                    - (nfseOrig.Servico.Valores.ValorIrSpecified ? 0 : nfseOrig.Servico.Valores.ValorIr)
-                    - (nfseOrig.Servico.Valores.ValorCsllSpecified ? 0 : nfseOrig.Servico.Valores.ValorCsll); //campo específico de Xml PR - São José dos Pinhais
+                    - (nfseOrig.Servico.Valores.ValorPisSpecified ? nfseOrig.Servico.Valores.ValorPis : 0)
+                    - (nfseOrig.Servico.Valores.ValorCofinsSpecified ? nfseOrig.Servico.Valores.ValorCofins : 0)
+                    - (nfseOrig.Servico.Valores.ValorInssSpecified ? nfseOrig.Servico.Valores.ValorInss : 0)
+                    - (nfseOrig.Servico.Valores.ValorIrSpecified ? nfseOrig.Servico.Valores.ValorIr : 0)
+                    - (nfseOrig.Servico.Valores.ValorCsllSpecified ? nfseOrig.Servico.Valores.ValorCsll : 0); //campo específico de Xml PR - São José dos Pinhais
 
             }
             nfseDest.ValorCreditoSpecified = false; //campo específico de Xml PR - São José dos Pinhais
