@@ -96,6 +96,7 @@ namespace plugins
             // in the host, not just this proxy.
             System.Net.ServicePointManager.Expect100Continue = false;
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            System.Net.ServicePointManager.ServerCertificateValidationCallback = ValidaCertificado;
 
             // The company certificate is attached for TLS client authentication only on https
             // URLs. Over plain http the request goes without it.
@@ -241,6 +242,7 @@ namespace plugins
             ws.Url = url;
             System.Net.ServicePointManager.Expect100Continue = false;
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            System.Net.ServicePointManager.ServerCertificateValidationCallback = ValidaCertificado;
 
             if (url.StartsWith("https"))
             {
@@ -339,6 +341,7 @@ namespace plugins
             ws.Url = url;
             System.Net.ServicePointManager.Expect100Continue = false;
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            System.Net.ServicePointManager.ServerCertificateValidationCallback = ValidaCertificado;
 
             if (url.StartsWith("https"))
             {
@@ -408,6 +411,7 @@ namespace plugins
             proxy_saojose.nfse ws = new proxy_saojose.nfse();
             ws.Url = url;
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            System.Net.ServicePointManager.ServerCertificateValidationCallback = ValidaCertificado;
 
             if (url.StartsWith("https"))
             {
@@ -525,6 +529,7 @@ namespace plugins
             ws.Url = url;
             System.Net.ServicePointManager.Expect100Continue = false;
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            System.Net.ServicePointManager.ServerCertificateValidationCallback = ValidaCertificado;
 
             if (url.StartsWith("https"))
             {
