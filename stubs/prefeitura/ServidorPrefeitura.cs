@@ -9,7 +9,6 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Security.Cryptography.Xml;
 using System.Text;
-using System.Threading;
 using System.Xml;
 
 namespace prefeitura
@@ -58,19 +57,22 @@ namespace prefeitura
         public void Iniciar()
         {
             listener.Start();
-            new Thread(() =>
+            listener.BeginGetContext(Recebe, null);
+        }
+
+        private void Recebe(IAsyncResult pedido)
+        {
+            HttpListenerContext contexto;
+            try
             {
-                while (listener.IsListening)
-                {
-                    try
-                    {
-                        Atende(listener.GetContext());
-                    }
-                    catch (Exception)
-                    {
-                    }
-                }
-            }) { IsBackground = true }.Start();
+                contexto = listener.EndGetContext(pedido);
+                listener.BeginGetContext(Recebe, null);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            Atende(contexto);
         }
 
         public void Dispose()
@@ -134,6 +136,7 @@ namespace prefeitura
                     return Escreve(forma, (w, ns) => Mensagem(w, "E3", "Assinatura digital inválida.", "Assine com o certificado do prestador."));
             }
             string cnpj = Texto(doc.GetElementsByTagName("Prestador", "*")[0] ?? doc, "Cnpj");
+            Processa();
             switch (operacao)
             {
                 case "RecepcionarLoteRpsV3":
@@ -234,17 +237,19 @@ namespace prefeitura
             return true;
         }
 
-        /// <summary>
-        /// The lot of this protocol and prestador, processed once the delay has passed since it was
-        /// received: an RPS already converted for this CNPJ gives a message each, else every RPS
-        /// gets an NFS-e.
-        /// </summary>
         private Lote Busca(XmlDocument doc, string cnpj)
         {
             Lote lote;
-            if (!lotes.TryGetValue(Texto(doc, "Protocolo"), out lote) || lote.Cnpj != cnpj)
-                return null;
-            if (!lote.Processado && DateTime.Now >= lote.Recebimento.AddSeconds(atraso))
+            return lotes.TryGetValue(Texto(doc, "Protocolo"), out lote) && lote.Cnpj == cnpj ? lote : null;
+        }
+
+        /// <summary>
+        /// Processes each lot whose delay has passed since it was received: an RPS this CNPJ already
+        /// has an NFS-e for gives a message each, else every RPS of the lot gets an NFS-e.
+        /// </summary>
+        private void Processa()
+        {
+            foreach (Lote lote in lotes.Values.Where(l => !l.Processado && DateTime.Now >= l.Recebimento.AddSeconds(atraso)).OrderBy(l => l.Recebimento))
             {
                 lote.Processado = true;
                 foreach (XmlElement rps in lote.ListaRps)
@@ -266,7 +271,6 @@ namespace prefeitura
                     }
                 }
             }
-            return lote;
         }
 
         private static bool MesmoRps(XmlNode infRps, XmlNode identificacao)
