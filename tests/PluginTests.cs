@@ -141,16 +141,19 @@ namespace tests
         [Fact]
         public void ConsultarNfse_por_numero_devolve_a_nfse_e_o_rps()
         {
-            Envia(Amostra<nfsetipos.BeltaroEnviarLoteRpsEnvio>("EnviarLoteRps"));
+            nfsetipos.BeltaroEnviarLoteRpsEnvio envio = Amostra<nfsetipos.BeltaroEnviarLoteRpsEnvio>("EnviarLoteRps");
+            envio.EnviarLoteRpsEnvio.LoteRps.ListaRps[1].InfDeclaracaoPrestacaoServico.Rps.IdentificacaoRps.Numero = "12";
+            Envia(envio);
             nfsetipos.BeltaroConsultarNfseEnvio consulta = Amostra<nfsetipos.BeltaroConsultarNfseEnvio>("ConsultarNfse");
             consulta.ConsultarNfseFaixaEnvio.Faixa.NumeroNfseInicial = "0002";
             string resposta = "";
 
             plugin.BeltaroConsultarNfse(consulta, url, null, ref resposta);
 
+            Assert.Contains("<NumeroNfse>2</NumeroNfse>", prefeitura.Recebidos[1]);
             Assert.StartsWith("<ConsultarNfseFaixaResposta", resposta);
             Assert.Equal(new[] { "2" }, Valores(resposta, "//*[local-name()='InfNfse']/*[local-name()='Numero']"));
-            Assert.Equal(new[] { "2" }, Valores(resposta, "//*[local-name()='IdentificacaoRps']/*[local-name()='Numero']"));
+            Assert.Equal(new[] { "12" }, Valores(resposta, "//*[local-name()='IdentificacaoRps']/*[local-name()='Numero']"));
         }
 
         [Fact]
