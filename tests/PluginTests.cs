@@ -272,6 +272,9 @@ namespace tests
             Assert.Equal(21.25m, Decimal(rps[0], "ValorIssRetido"));
             Assert.Equal("2", rps[1].SelectSingleNode(".//*[local-name()='IssRetido']").InnerText);
             Assert.Equal(25m, Decimal(rps[1], "ValorIss"));
+            // The net value follows the withholding the setting decides
+            Assert.Equal(867.25m, Decimal(rps[0], "ValorLiquidoNfse"));
+            Assert.Equal(435m, Decimal(rps[1], "ValorLiquidoNfse"));
             // ExigibilidadeISS 3, taxed in the provider's municipality
             Assert.Equal("3", rps[1].SelectSingleNode("*[local-name()='NaturezaOperacao']").InnerText);
         }

@@ -628,7 +628,7 @@ namespace plugins
 
                 destValores.ValorServicos = origValores.ValorServicos;
                 destValores.ValorDeducoes = origValores.ValorDeducoes;
-                destValores.ValorDeducoesSpecified = origValores.DescontoIncondicionadoSpecified; //campo específico de Xml PR - São José dos Pinhais
+                destValores.ValorDeducoesSpecified = origValores.ValorDeducoesSpecified; //campo específico de Xml PR - São José dos Pinhais
                 destValores.ValorPis = origValores.ValorPis;
                 destValores.ValorPisSpecified = origValores.ValorPisSpecified;
                 destValores.ValorCofins = origValores.ValorCofins;
@@ -763,6 +763,7 @@ namespace plugins
                     {
                         destValores.IssRetido = 1;
 
+                        destValores.ValorLiquidoNfse += destValores.ValorIssRetido - origValores.ValorIss;
                         destValores.ValorIssRetido = origValores.ValorIss;
                         destValores.ValorIssRetidoSpecified = true;
                         destValores.ValorIss = Convert.ToDecimal(0);
@@ -772,6 +773,7 @@ namespace plugins
                     {
                         destValores.IssRetido = 2;
 
+                        destValores.ValorLiquidoNfse += destValores.ValorIssRetido;
                         destValores.ValorIssRetido = Convert.ToDecimal(0);
                         destValores.ValorIssRetidoSpecified = false;
 
